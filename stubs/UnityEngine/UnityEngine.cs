@@ -33,7 +33,7 @@ namespace UnityEngine
 
     public class Component
     {
-        public GameObject gameObject;
+        public GameObject gameObject { get; set; }
 
         public T GetComponent<T>()
         {
