@@ -68,6 +68,8 @@ public class GameTests
         player.Frame(1);
         Assert.Equal("Rap: on audio2 plays time \"Not Recording\" title \"S T A R T  R A P I N G !\" counter \"\"", player.Screen());
         Assert.Equal(205, rap.GetComponent<AudioSource>().clip.length);
+        player.Frame(0, "Back");
+        Assert.False(Microphone.recording);
     }
 
     [Fact]
@@ -101,7 +103,8 @@ public class GameTests
             player.Frame(1);
         }
         player.Frame(0, "Record");
-        Assert.Equal("Rap: Rap plays (Built-in Microphone, 156 s) off email time \"Not Recording\" title \"S T A R T  R A P I N G !\" counter \"\"", player.Screen());
+        Assert.Equal("Rap: Rap plays (Microphone, 156 s) off email time \"Not Recording\" title \"S T A R T  R A P I N G !\" counter \"\"", player.Screen());
+        Assert.False(Microphone.recording);
         player.Frame(0, "Record");
         Assert.Equal("Rap: off time \"\" title \"R E C O R D I N G  I N\" counter \"\"", player.Screen());
     }
@@ -109,11 +112,17 @@ public class GameTests
     [Fact]
     public void DownloadSendsAMailToTheRapper()
     {
+        PlayerPrefs.SetString("Beat", "audio1");
         StringWriter output = new StringWriter();
         Console.SetOut(output);
         Player player = new Player();
         player.Load("Rap");
+        for (int i = 0; i < 5; i++)
+        {
+            player.Frame(1);
+        }
+        player.Frame(0, "Record");
         player.Frame(0, "Download");
-        Assert.StartsWith("mailto:rapper@mail.example?", output.ToString());
+        Assert.Equal("mailto:rapper@mail.example?subject=Email&body=from Unity&attachment=Microphone" + Environment.NewLine, output.ToString());
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine, which can't run here: only the members that the scripts in
-// src/Assets/Scripts call, and the plain fields that example/Player.cs reads and sets to do the
-// Unity player's part. There is no sound device or microphone: a source that plays is only marked.
+// src/Assets/Scripts call, and the plain fields that example/Player.cs and the tests read and set.
+// There is no sound device or microphone: a source that plays and a microphone that records are
+// only marked.
 using System;
 using System.Collections.Generic;
 
@@ -81,10 +82,18 @@ namespace UnityEngine
 
     public static class Microphone
     {
-        // the recording's clip, named after the device and lengthSec long
+        public static bool recording;
+
+        // the recording's clip, named after the device (null: the default one) and lengthSec long
         public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
         {
-            return new AudioClip { name = deviceName, length = lengthSec };
+            recording = true;
+            return new AudioClip { name = deviceName ?? "Microphone", length = lengthSec };
+        }
+
+        public static void End(string deviceName)
+        {
+            recording = false;
         }
     }
 

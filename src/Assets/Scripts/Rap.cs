@@ -68,61 +68,61 @@ public class Rap : MonoBehaviour
         {
 
             audio1.Play(); // plays current audio source
-            aud.clip = Microphone.Start("Built-in Microphone", true, 371, 44100);
+            aud.clip = Microphone.Start(null, true, 371, 44100);
         }
         else if (PlayerPrefs.GetString("Beat") == "audio2")
         {
 
             audio2.Play();
-            aud.clip = Microphone.Start("Built-in Microphone", true, 205, 44100);
+            aud.clip = Microphone.Start(null, true, 205, 44100);
         }
         else if (PlayerPrefs.GetString("Beat") == "audio3")
         {
 
             audio3.Play();
-            aud.clip = Microphone.Start("Built-in Microphone", true, 229, 44100);
+            aud.clip = Microphone.Start(null, true, 229, 44100);
         }
         else if (PlayerPrefs.GetString("Beat") == "audio4")
         {
 
             audio4.Play();
-            aud.clip = Microphone.Start("Built-in Microphone", true, 156, 44100);
+            aud.clip = Microphone.Start(null, true, 156, 44100);
         }
         else if (PlayerPrefs.GetString("Beat") == "audio5")
         {
 
             audio5.Play();
-            aud.clip = Microphone.Start("Built-in Microphone", true, 262, 44100);
+            aud.clip = Microphone.Start(null, true, 262, 44100);
         }
         else if (PlayerPrefs.GetString("Beat") == "audio6")
         {
 
             audio6.Play();
-            aud.clip = Microphone.Start("Built-in Microphone", true, 166, 44100);
+            aud.clip = Microphone.Start(null, true, 166, 44100);
         }
         else if (PlayerPrefs.GetString("Beat") == "audio7")
         {
 
             audio7.Play();
-            aud.clip = Microphone.Start("Built-in Microphone", true, 201, 44100);
+            aud.clip = Microphone.Start(null, true, 201, 44100);
         }
         else if (PlayerPrefs.GetString("Beat") == "audio8")
         {
 
             audio8.Play();
-            aud.clip = Microphone.Start("Built-in Microphone", true, 265, 44100);
+            aud.clip = Microphone.Start(null, true, 265, 44100);
         }
         else if (PlayerPrefs.GetString("Beat") == "audio9")
         {
 
             audio9.Play();
-            aud.clip = Microphone.Start("Built-in Microphone", true, 178, 44100);
+            aud.clip = Microphone.Start(null, true, 178, 44100);
         }
         else if (PlayerPrefs.GetString("Beat") == "audio10")
         {
 
             audio10.Play();
-            aud.clip = Microphone.Start("Built-in Microphone", true, 229, 44100);
+            aud.clip = Microphone.Start(null, true, 229, 44100);
         }
 
 
@@ -180,6 +180,7 @@ public class Rap : MonoBehaviour
                 recording = !recording; // reverse value of recording.
 
                 pause();
+                Microphone.End(null); // the take is over: release the microphone
                 audioz.Play(); // play the audio
 
             }
@@ -195,7 +196,7 @@ public class Rap : MonoBehaviour
 
         AudioSource aud = GetComponent<AudioSource>();
 
-        Application.OpenURL("mailto:rapper@mail.example?subject=Email&body=from Unity&attachment=\u0007ud.clip");
+        Application.OpenURL("mailto:rapper@mail.example?subject=Email&body=from Unity&attachment=" + aud.clip.name);
     }
 
 
@@ -218,7 +219,7 @@ public class Rap : MonoBehaviour
     public virtual void Back()
     {
 
-
+        Microphone.End(null);
         Application.LoadLevel("Create");
 
 
