@@ -4,7 +4,7 @@ using UnityEngine;
 [System.Serializable]
 public class Beatz : MonoBehaviour
 {
-    public new AudioSource audio1; //declares audio variable that can play sounds from other objects
+    public AudioSource audio1; //declares audio variable that can play sounds from other objects
     public AudioSource audio2;
     public AudioSource audio3;
     public AudioSource audio4;
