@@ -144,7 +144,7 @@ public class Rap : MonoBehaviour
                                // so compare something is HAPPENING
         {
 
-            time.text = ("" + (Time.timeSinceLevelLoad - 5));
+            time.text = "" + (Time.timeSinceLevelLoad - 5);
 
         }
         else// already defined to be false so that means show "Not Recording" in the text display
