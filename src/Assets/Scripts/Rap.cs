@@ -159,7 +159,7 @@ public class Rap : MonoBehaviour
     public virtual void Record()
     {
 
-        AudioSource audioz = GetComponent<AudioSource>(); // Our source of sound (a microphone)
+        AudioSource aud = GetComponent<AudioSource>(); // Our source of sound (a microphone)
 
         if (ism == true)
         {
@@ -181,7 +181,7 @@ public class Rap : MonoBehaviour
 
                 pause();
                 Microphone.End(null); // the take is over: release the microphone
-                audioz.Play(); // play the audio
+                aud.Play(); // play the audio
 
             }
 
